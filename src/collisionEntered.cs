@@ -105,9 +105,9 @@ public class collisionEntered : MonoBehaviour {
 			}
 			else if(lifebar.transform.localScale.x >= 0 && GamePlayScript.isGamePaused == false){
 				
-				// Normal slow drain; when decreaseHealth is false the else branch still drains at
-				// the lower rate.
-				if(Application.loadedLevel < 13 && decreaseHealth == true && stopDecreasing == true){
+				// Normal slow drain: levels below index 13 drain faster than later ones, and both
+				// stop once the level is complete.
+				if(Application.loadedLevel < 13 && decreaseHealth != true && stopDecreasing == true){
 					lifebar.transform.localScale -= Vector3.right * (0.028f) * Time.deltaTime;
 					lifebar.transform.localPosition -= Vector3.right * (0.025f) * Time.deltaTime;
 				}

@@ -1,0 +1,3 @@
+public class Parking {
+	public static bool stop;
+}

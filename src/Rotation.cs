@@ -1,0 +1,3 @@
+public class Rotation {
+	public static bool stopsteer;
+}
