@@ -112,7 +112,7 @@ namespace UnityEngine {
 		}
 		public Transform GetChild(int index) { return children[index]; }
 
-		Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
+		public Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
 
 		public Quaternion rotation {
 			get { return parent == null ? localRotation : parent.rotation * localRotation; }

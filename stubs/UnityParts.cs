@@ -95,15 +95,13 @@ namespace UnityEngine {
 			foreach (GameObject o in GameObject.all) {
 				Collider c = o.GetComponent<Collider>();
 				if (c == null || !o.activeInHierarchy) continue;
-				Vector3 p = o.transform.position, half = Vector3.Scale(c.size, Scale(o.transform)) * 0.5f;
+				Vector3 p = o.transform.position, half = Vector3.Scale(c.size, o.transform.lossyScale) * 0.5f;
 				if (p.z > ray.origin.z && Math.Abs(ray.origin.x - p.x) <= half.x && Math.Abs(ray.origin.y - p.y) <= half.y
 					&& (hit.collider == null || p.z < hit.collider.transform.position.z))
 					hit.collider = c;
 			}
 			return hit.collider != null;
 		}
-
-		static Vector3 Scale(Transform t) { return t.parent == null ? t.localScale : Vector3.Scale(Scale(t.parent), t.localScale); }
 	}
 
 	public class Texture : Object { }

@@ -69,12 +69,11 @@ public class iTween : MonoBehaviour {
 	void Begin() {
 		begun = true;
 		fromRotation = transform.rotation;
-		if (kind == "move") from = transform.position;
-		else if (kind == "scale") from = transform.localScale;
-		else if (kind == "fade") from = new Vector3(GetComponent<SpriteRenderer>().color.a, 0, 0);
-		else from = transform.position;
+		from = kind == "scale" ? transform.localScale : kind == "fade" ? new Vector3(GetComponent<SpriteRenderer>().color.a, 0, 0) : transform.position;
+		// A move keeps the axes that it is not given; a shake does not shake them.
+		Vector3 rest = kind == "move" ? from : Vector3.zero;
 		to = kind == "scale" ? (Vector3)args["scale"] : kind == "fade" ? new Vector3(Number("alpha", 0), 0, 0)
-			: new Vector3(Number("x", kind == "move" ? from.x : 0), Number("y", kind == "move" ? from.y : 0), Number("z", kind == "move" ? from.z : 0));
+			: new Vector3(Number("x", rest.x), Number("y", rest.y), Number("z", rest.z));
 	}
 
 	void Apply(float p) {
