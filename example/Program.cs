@@ -60,7 +60,7 @@ public static class Program {
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
 	// The first object of that name in the level, shown or hidden.
-	static GameObject Named(string name) {
+	public static GameObject Named(string name) {
 		GameObject o = GameObject.all.Find(g => g.name == name);
 		if (o == null) throw new ArgumentException("no object named " + name);
 		return o;

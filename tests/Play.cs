@@ -34,7 +34,7 @@ public abstract class Play {
 		foreach (string line in lines) Program.Run(line);
 	}
 
-	protected static GameObject Named(string name) { return GameObject.all.Find(o => o.name == name); }
+	protected static GameObject Named(string name) { return Program.Named(name); }
 	protected static bool Shown(string name) { return Named(name).activeInHierarchy; }
 	protected static float Bar { get { return Named("lifebar").transform.localScale.x; } }
 	protected static void Send(string message, object value) { Named("GamePlay").SendMessage(message, value); }
