@@ -81,9 +81,9 @@ public static class Program {
 
 	static void Look() {
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-			"level {0}, time {1:0.00} s, started {2}, paused {3}, game over {4}, crashed {5}, tired {6}, score {7}",
+			"level {0}, time {1:0.00} s, started {2}, paused {3}, game over {4}, crashed {5}, tired {6}, score {7}, audio paused {8}",
 			Application.loadedLevel, Time.timeSinceLevelLoad, GamePlayScript.isGameStarted, GamePlayScript.isGamePaused,
-			GamePlayScript.isGameOver, GamePlayScript.isCrashed, GamePlayScript.tired, collisionEntered.currentLevelScore));
+			GamePlayScript.isGameOver, GamePlayScript.isCrashed, GamePlayScript.tired, collisionEntered.currentLevelScore, AudioListener.pause));
 		Console.WriteLine("gui:");
 		foreach (string drawn in GUI.drawn) Console.WriteLine("  " + drawn);
 		Console.WriteLine("objects:");

@@ -287,7 +287,7 @@ public class GamePlayScript : MonoBehaviour
     }
     void MainMenu_Button_Pause_OnClick()
     {
-        if (isGameStarted)
+        if (isGameStarted && !isGamePaused)
 		{
 			joystick.SetActive (false);
 			joystick1.SetActive (false);
@@ -326,6 +326,7 @@ public class GamePlayScript : MonoBehaviour
         Play_ButtonClickSound();
         exitDialog.Hide();
         pauseDialog.Show();
+		AudioListener.pause = true;
 
     }
 
@@ -604,10 +605,11 @@ IEnumerator waitForGameover(){
     {
 		
 		// While the game-over dialog is up, all audio stays paused. The clicks on that screen
-		// therefore rely on Button_Restart_OnClick and the others to unpause it.
-		if(!GameOverDialogue.activeSelf)
+		// therefore rely on Button_Restart_OnClick and the others to unpause it. While the game is
+		// paused the listener is left as the pause and its dialogs set it.
+		if(!GameOverDialogue.activeSelf && !isGamePaused)
 			AudioListener.pause = false;
-		else
+		else if(GameOverDialogue.activeSelf)
 		{
 			
 			AudioListener.pause = true;

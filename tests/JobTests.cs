@@ -143,7 +143,7 @@ public class JobTests : Play {
 		Assert.False(Shown("LeftJoystick") || Shown("RightJoystick"));
 		Assert.Contains("button 'Resume' (300, 120, 200, 60)", GUI.drawn);
 		Assert.Equal(alerts + 1, LeadBoltWrapper.asked);
-		Run("frames 300", "press 400 150");
+		Run("frames 300", "press 760 34", "press 400 150");
 		Assert.False(GamePlayScript.isGamePaused);
 		Assert.True(Shown("LeftJoystick") && Shown("RightJoystick"));
 		Run("frames 1");
