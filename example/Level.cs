@@ -35,7 +35,7 @@ public static class Level {
 		game.Completed = new Sprite { name = "Completed" };
 		game.joystick = Make("LeftJoystick", null, 0, 0, 0);
 		game.joystick1 = Make("RightJoystick", null, 0, 0, 0);
-		Make("Label", null, -1, 0.9f, 0).AddComponent<GUITexture>();
+		Make("Label", null, -1, 0.9f, 0);
 
 		// The player's horse, its head, its camera with the life bar, the score popup and the held props.
 		GameObject horse = Make("Horse", null, 0, 0, 0);

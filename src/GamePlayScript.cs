@@ -100,13 +100,11 @@ public class GamePlayScript : MonoBehaviour
 		GamePaused = false;
         level = Application.loadedLevel;
 		label = GameObject.Find("Label");
-		GUITexture texts = label.GetComponent(typeof(GUITexture)) as GUITexture;
 		// These tables are indexed by level - 4, so each needs one entry per playable level scene
 		// starting at build index 4.
 		Level_BestTime = new  int[]{15,18,20,23,18,18,25,20,26,19,34,42,30,42,42,32,23,28,44,34};
         Level_WorstTime = new  int[] { 30, 30, 30, 120, 60, 30, 50, 50, 55, 35, 50, 50, 60, 120, 120, 120, 60, 60, 120, 120 };
 		CoinDelay_Array =new int[] {10, 10, 10, 10, 10, 17, 20, 17, 18, 15, 23, 21, 20, 21, 30, 35, 18, 20, 27, 27};
-		string path  = "Horse";	
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		PlayerPrefs.SetFloat ("gametime", 2000);
         selectedCar = GameObject.FindGameObjectWithTag("Tractor");
@@ -401,7 +399,7 @@ IEnumerator waitForGameover(){
 		GameOverDialogue.SetActive(true);	
 		int seconds = gameTimer.GetElapsedTime();
 		PlayerPrefs.SetString ("time",seconds+" sec");
-		PlayerPrefs.SetInt("mm",(int) seconds/60);
+		PlayerPrefs.SetInt("mm",seconds/60);
 		PlayerPrefs.SetInt("ss",seconds % 60);
 		Handheld.Vibrate ();
 		// Score base grows by 100 per level: with the level index (loadedLevel - 4), level index 0

@@ -10,7 +10,7 @@ public class Utils {
 	public static float getX(float valX){
 
 				float op = ((valX/800)*100);				
-				float ress = (op/100)*Screen.width;;
+				float ress = (op/100)*Screen.width;
 				return ress;
 			 
 
@@ -39,7 +39,7 @@ public class Utils {
 
 		float op = ((valX/800)*100);
 		
-		float res = (op/100)*Screen.width;;
+		float res = (op/100)*Screen.width;
 		return res;
 	}
 

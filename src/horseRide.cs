@@ -41,7 +41,7 @@ public class horseRide : MonoBehaviour {
 		// Static flag, cleared each level so a stop from a previous level does not persist.
 		Parking.stop = false;
 		
-		horseWalk = (AudioClip)Resources.Load<AudioClip>("Sounds/BULL RUNING");;
+		horseWalk = Resources.Load<AudioClip>("Sounds/BULL RUNING");
 		horseWalk_audio.clip = horseWalk;
 		horseWalk_audio.rolloffMode = AudioRolloffMode.Linear;
 		horseWalk_audio.playOnAwake = false;

@@ -107,7 +107,6 @@ namespace UnityEngine {
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
 	public class Sprite : Object { }
-	public class GUITexture : Component { }
 
 	public class SpriteRenderer : Component {
 		public Sprite sprite;
