@@ -10,8 +10,8 @@ public class Utils {
 	public static float getX(float valX){
 
 				float op = ((valX/800)*100);				
-				float ress = (op/100)*Screen.width;
-				return ress;
+				float res = (op/100)*Screen.width;
+				return res;
 			 
 
 

@@ -34,13 +34,13 @@ public class collisionEntered : MonoBehaviour {
 	
 	
 	private AudioClip soundCrash;
-	private AudioClip screemSound;
+	private AudioClip screamSound;
 	private bool stopDecreasing;
 	public GameObject apple, bag, wallet, pear, cabbage, mango, turnip;
-	private GameObject maincemra;
+	private GameObject mainCamera;
 	private Vector3 mainCamPos;
 	private Quaternion mainCamRot;
-	private bool showMouh;
+	private bool showMouth;
 	private GameObject joanBag;
 	private GameObject Miabag;
 	private float timebit = 0.1f;
@@ -50,15 +50,15 @@ public class collisionEntered : MonoBehaviour {
 		
 		joanBag = GameObject.Find ("joanBag");
 		Miabag = GameObject.Find ("Miabag"); 
-		maincemra = GameObject.Find("Main Camera");
+		mainCamera = GameObject.Find("Main Camera");
 		// Saved so the camera can return after the close-up shown while something is held.
-		mainCamPos = maincemra.transform.localPosition;
-		mainCamRot = maincemra.transform.localRotation;
+		mainCamPos = mainCamera.transform.localPosition;
+		mainCamRot = mainCamera.transform.localRotation;
 		// true lets the bar keep draining; set false once the level is complete so health stops
 		// falling.
 		stopDecreasing = true;
 		soundCrash = Resources.Load("Sounds/crash", typeof(AudioClip)) as AudioClip;
-		screemSound = Resources.Load("Sounds/SCREAM", typeof(AudioClip)) as AudioClip;
+		screamSound = Resources.Load("Sounds/SCREAM", typeof(AudioClip)) as AudioClip;
 		
 		// Static, so it must be cleared here or the previous level's score would carry over.
 		currentLevelScore = 0;
@@ -77,12 +77,12 @@ public class collisionEntered : MonoBehaviour {
 		
 		// While an item is held the camera jumps to a fixed close-up pose, then snaps back to the
 		// stored pose.
-		if(showMouh){
-			maincemra.transform.localPosition = new Vector3(0.9559969f,0.5779441f,0.1304155f);
-			maincemra.transform.localRotation = Quaternion.Euler(5.562968f,641.2133f,0.9058221f);
+		if(showMouth){
+			mainCamera.transform.localPosition = new Vector3(0.9559969f,0.5779441f,0.1304155f);
+			mainCamera.transform.localRotation = Quaternion.Euler(5.562968f,641.2133f,0.9058221f);
 		}else{
-			maincemra.transform.localPosition = mainCamPos;
-			maincemra.transform.localRotation = mainCamRot;
+			mainCamera.transform.localPosition = mainCamPos;
+			mainCamera.transform.localRotation = mainCamRot;
 		}
 		
 		if(GamePlayScript.startgame){
@@ -150,12 +150,12 @@ public class collisionEntered : MonoBehaviour {
     {
         foreach (ContactPoint contact in coll.contacts)
         {
-			// Only the head collider grabs, and only one item at a time: showMouh blocks further
+			// Only the head collider grabs, and only one item at a time: showMouth blocks further
 			// grabs until keepInMouth clears it.
-			if(contact.otherCollider.tag == "man" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "man" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
-				audio.PlayOneShot(screemSound);
+				audio.PlayOneShot(screamSound);
 				Handheld.Vibrate();
 				wallet.SetActive(true);
 				ScoreCalculator(3);
@@ -164,10 +164,10 @@ public class collisionEntered : MonoBehaviour {
 				StartCoroutine("keepInMouth");
 			}
 			
-			if(contact.otherCollider.tag == "lady" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "lady" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
-				audio.PlayOneShot(screemSound);
+				audio.PlayOneShot(screamSound);
 				// Hides that character's own bag so it looks taken; other ladies keep theirs.
 				if(contact.otherCollider.name == "joan"){
 					joanBag.SetActive(false);
@@ -185,8 +185,8 @@ public class collisionEntered : MonoBehaviour {
 			
 			// Produce scores 100 points and plays only the crash sound, while people score 300 and
 			// also scream and vibrate.
-			if(contact.otherCollider.tag == "apple" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "apple" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
 				apple.SetActive(true);
 				ScoreCalculator(1);
@@ -194,8 +194,8 @@ public class collisionEntered : MonoBehaviour {
 				StartCoroutine("keepInMouth");
 			}
 			
-			if(contact.otherCollider.tag == "mango" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "mango" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
 				mango.SetActive(true);
 				ScoreCalculator(1);
@@ -203,8 +203,8 @@ public class collisionEntered : MonoBehaviour {
 				StartCoroutine("keepInMouth");
 			}
 			
-			if(contact.otherCollider.tag == "turnip" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "turnip" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
 				turnip.SetActive(true);
 				ScoreCalculator(1);
@@ -213,8 +213,8 @@ public class collisionEntered : MonoBehaviour {
 			}
 			
 			
-			if(contact.otherCollider.tag == "cabbage" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "cabbage" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
 				cabbage.SetActive(true);
 				ScoreCalculator(1);
@@ -222,8 +222,8 @@ public class collisionEntered : MonoBehaviour {
 				StartCoroutine("keepInMouth");
 			}
 			
-			if(contact.otherCollider.tag == "pear" && contact.thisCollider.tag == "head" && showMouh == false && GamePlayScript.isGameOver == false){
-				showMouh = true;
+			if(contact.otherCollider.tag == "pear" && contact.thisCollider.tag == "head" && showMouth == false && GamePlayScript.isGameOver == false){
+				showMouth = true;
 				audio.PlayOneShot(soundCrash);
 				pear.SetActive(true);
 				ScoreCalculator(1);
@@ -238,7 +238,7 @@ public class collisionEntered : MonoBehaviour {
 		
 	// Item stays shown for 0.75 seconds; every held prop is then hidden, whichever one was shown.
 	yield return new WaitForSeconds(0.75f);
-		showMouh = false;
+		showMouth = false;
 		
 		wallet.SetActive(false);
 		apple.SetActive(false);
