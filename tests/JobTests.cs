@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/JOBS.md, in its order.
+/// One test for each thing the game does, in the order it comes up in play.
 /// </summary>
 public class JobTests : Play {
 	[Fact]
